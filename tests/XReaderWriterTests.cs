@@ -9,7 +9,7 @@ namespace XReaderWriter.Tests {
         readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
         public XReaderWriterTests() { Directory.CreateDirectory(dir); }
-        public void Dispose() { Directory.Delete(dir, true); }
+        public void Dispose() { Environment.CurrentDirectory = Path.GetTempPath(); Directory.Delete(dir, true); }
 
         [Fact]
         public void WrittenArraysAreReadBack() {
@@ -60,6 +60,10 @@ namespace XReaderWriter.Tests {
 
             Assert.Equal(data, File.ReadAllBytes(dest));
             Assert.Equal(0, bar.Value);
+
+            Environment.CurrentDirectory = dir;
+            XFile.Copy(source, "plain.bin", bar);
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "plain.bin")));
         }
 
         [Fact]

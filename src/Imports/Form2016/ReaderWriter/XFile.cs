@@ -13,10 +13,10 @@ namespace XReaderWriter {
             }
             string[] directories = Path.GetDirectoryName(destPath).Split(new[] { '\\' });
             for (int i = 1; i <= directories.Length; i++) {
-                if(!Directory.Exists(string.Join("\\", directories, 0, i))) Directory.CreateDirectory(string.Join("\\", directories, 0, i));
+                if(string.Join("\\", directories, 0, i).Length > Path.GetPathRoot(destPath).Length && !Directory.Exists(string.Join("\\", directories, 0, i))) Directory.CreateDirectory(string.Join("\\", directories, 0, i));
             }
 
-            FileStream inStream = new FileStream(sourcePath, FileMode.Open);
+            FileStream inStream = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
             FileStream outStream = new FileStream(destPath, FileMode.Create);
 
             long inLength = new FileInfo(sourcePath).Length;
