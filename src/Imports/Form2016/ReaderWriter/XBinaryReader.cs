@@ -1,6 +1,5 @@
 using System.Linq;
 using System.IO;
-using XstringsRapper;
 
 namespace XReaderWriter {
     public class XBinaryReader : BinaryReader{
@@ -13,7 +12,7 @@ namespace XReaderWriter {
             return tmp;
         }
         public string ReadFloats(int count, string separator) {
-            return Xjoin.Join(ReadFloats(count), separator);
+            return string.Join(separator, ReadFloats(count));
         }
         public double[] ReadDoubles(int count) {
             double[] tmp = new double[count];
@@ -21,10 +20,10 @@ namespace XReaderWriter {
             return tmp;
         }
         public string ReadDoubles(int count, string separator) {
-            return Xjoin.Join(ReadDoubles(count), separator);
+            return string.Join(separator, ReadDoubles(count));
         }
         public string ReadBytes(int count, string separator) {
-            return Xjoin.Join(ReadBytes(count), separator);
+            return string.Join(separator, ReadBytes(count));
         }
         public short[] ReadShorts(int count) {
             short[] tmp = new short[count];
@@ -32,7 +31,7 @@ namespace XReaderWriter {
             return tmp;
         }
         public string ReadShorts(int count, string separator) {
-            return Xjoin.Join(ReadShorts(count), separator);
+            return string.Join(separator, ReadShorts(count));
         }
         public int[] ReadInts(int count) {
             int[] tmp = new int[count];
@@ -40,7 +39,7 @@ namespace XReaderWriter {
             return tmp;
         }
         public string ReadInts(int count, string separator) {
-            return Xjoin.Join(ReadInts(count), separator);
+            return string.Join(separator, ReadInts(count));
         }
         public long[] ReadLongs(int count) {
             long[] tmp = new long[count];
@@ -48,7 +47,7 @@ namespace XReaderWriter {
             return tmp;
         }
         public string ReadLongs(int count, string separator) {
-            return Xjoin.Join(ReadLongs(count), separator);
+            return string.Join(separator, ReadLongs(count));
         }
         public uint[] ReadUInts(int count) {
             uint[] tmp = new uint[count];
@@ -56,7 +55,7 @@ namespace XReaderWriter {
             return tmp;
         }
         public string ReadUInts(int count, string separator) {
-            return Xjoin.Join(ReadUInts(count), separator);
+            return string.Join(separator, ReadUInts(count));
         }
         public string[] ReadStrings(int count) {
             string[] tmp = new string[count];
