@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace XReaderWriter {
     public class XFile {
-        public static void Copy(string sourcePath, string destPath, bool overwrite, int bufferSize, ProgressBar tmp_pb) {
+        public static void Copy(string sourcePath, string destPath, bool overwrite, int bufferSize, ProgressBar progressBar) {
             
             if (!overwrite && File.Exists(destPath)) {
                 throw new ArgumentException("File already exists.");
@@ -24,13 +24,13 @@ namespace XReaderWriter {
             long bufferNum = inLength / bufferSize;
 
             //process bar 
-            if (bufferNum > 0) tmp_pb.Step = tmp_pb.Maximum / (int)bufferNum; 
+            if (bufferNum > 0) progressBar.Step = progressBar.Maximum / (int)bufferNum; 
 
             for (int i = 0; i < bufferNum; i++) {
                 byte[] buffer = new byte[bufferSize];
                 inStream.Read(buffer, 0, bufferSize);
                 outStream.Write(buffer, 0, bufferSize);
-                tmp_pb.PerformStep();// instead of progressBar1.Value++; see msdn
+                progressBar.PerformStep();// instead of progressBar1.Value++; see msdn
 
                 /*
                  * PerformStep() instead of progressBar1.Value++; see msdn
@@ -49,24 +49,24 @@ namespace XReaderWriter {
             outStream.Flush();
             outStream.Close();
 
-            tmp_pb.Value = 0;
+            progressBar.Value = 0;
         }
-        public static void Copy(string sourcePath, string destPath, bool overwrite, ProgressBar tmp_pb) {
-            Copy(sourcePath, destPath, overwrite, 8192, tmp_pb);
+        public static void Copy(string sourcePath, string destPath, bool overwrite, ProgressBar progressBar) {
+            Copy(sourcePath, destPath, overwrite, 8192, progressBar);
         }
-        public static void Copy(string sourcePath, string destPath, ProgressBar tmp_pb) {
-            Copy(sourcePath, destPath, true, 8192, tmp_pb);
+        public static void Copy(string sourcePath, string destPath, ProgressBar progressBar) {
+            Copy(sourcePath, destPath, true, 8192, progressBar);
         }
 
         public static string[] GetFilePaths(string directory) {
-            List<string> tmp = new List<string>();
-            getDirs(directory, ref tmp);
-            return tmp.ToArray();
+            List<string> filePaths = new List<string>();
+            addFilePaths(directory, ref filePaths);
+            return filePaths.ToArray();
         }
-        static void getDirs(string dir, ref List<string> filesPaths) {
-            filesPaths.AddRange(Directory.GetFiles(dir));
+        static void addFilePaths(string dir, ref List<string> filePaths) {
+            filePaths.AddRange(Directory.GetFiles(dir));
             foreach (var subdir in Directory.GetDirectories(dir))
-                getDirs(subdir, ref filesPaths);
+                addFilePaths(subdir, ref filePaths);
         }
     }
 }
